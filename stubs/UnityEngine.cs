@@ -44,7 +44,7 @@ namespace UnityEngine
 
     public static class Random
     {
-        static System.Random random = new System.Random();
+        static System.Random random = new();
         public static float Range(float min, float max) => min + (float)random.NextDouble() * (max - min);
     }
 
@@ -65,11 +65,11 @@ namespace UnityEngine
 
     public class GameObject
     {
-        public static List<GameObject> scene = new List<GameObject>();
-        public List<Component> components = new List<Component>();
+        public static List<GameObject> scene = new();
+        public List<Component> components = new();
         public string tag;
         public int layer;
-        public Transform transform = new Transform();
+        public Transform transform = new();
         public bool activeSelf = true;
 
         public void SetActive(bool value) => activeSelf = value;
