@@ -18,6 +18,7 @@ public class GameTests
         Console.SetIn(new StringReader(new string(key, frames)));
         Program.Main();
         Assert.Contains(line, output.ToString());
+        Assert.Equal(6, scene.Count);
     }
 
     [Fact]
