@@ -10,7 +10,7 @@ public class GameTests
 
     [Theory]
     [InlineData(' ', 300, "00:05.00 0 23.9")]
-    [InlineData('.', 780, "GAME OVER\n00:06.02 0 -830.0 GAME OVER")]
+    [InlineData('.', 780, "00:06.02 0 -830.0 GAME OVER")]
     public void StartFlapsAndStopsAtContact(char key, int frames, string line)
     {
         var output = new StringWriter();
@@ -38,11 +38,12 @@ public class GameTests
         spawner.speed_tick = 9;
         Frame(3);
         Frame(1);
-        var pipe = scene[4].transform;
-        Assert.Equal((5, 21f), (scene.Count, pipe.position.x));
-        pipe.position.x = -31;
+        Assert.Equal(5, scene.Count);
         Frame(0);
-        Assert.Equal((5, 9 + 1f / 3, 3.8f), (scene.Count, spawner.speed_tick, spawner.spawnrate));
+        Frame(0);
+        scene[4].transform.position.x = -31;
+        Frame(1);
+        Assert.Equal((5, 21f, 9 + 1f / 3, 3.8f), (scene.Count, scene[4].transform.position.x, spawner.speed_tick, spawner.spawnrate));
         Assert.InRange(scene[4].transform.position.y, -10, 10);
     }
 
