@@ -28,7 +28,7 @@ public class time_played : MonoBehaviour
         clock = clock + Time.deltaTime * 1;
         if (clock >= 10) {
             zero3++;
-            clock = 0;
+            clock = clock - 10;
         }
         if (zero3 >= 6)
         {
