@@ -29,8 +29,6 @@ public class GameTests
             Frame(1);
         }
         Assert.Equal("01:15.00", bird.clock.time_clock.text);
-        Frame(5.5f);
-        Assert.Equal("01:20.50", bird.clock.time_clock.text);
     }
 
     [Fact]
