@@ -14,7 +14,7 @@ public class SpawnPipes : MonoBehaviour
     {
         stopper = GameObject.FindGameObjectWithTag("Stopper").GetComponent<BirdScript>();
         // The first pipe appears immediately rather than after one full interval.
-        spawnpip();
+        spawnpipe();
     }
 
     // Update is called once per frame
@@ -29,7 +29,7 @@ public class SpawnPipes : MonoBehaviour
             }
             else
             {
-                spawnpip();
+                spawnpipe();
                 // Resetting to zero discards any overshoot, so intervals run slightly longer than
                 // spawnrate.
                 timer = 0;
@@ -37,7 +37,7 @@ public class SpawnPipes : MonoBehaviour
         }
     }
 
-    void spawnpip()
+    void spawnpipe()
     {
         float lowestpt = transform.position.y - heightoffset;
         float maxpt = transform.position.y + heightoffset;
