@@ -25,7 +25,7 @@ public class time_played : MonoBehaviour
     /// </summary>
     public void time_spent()
     {
-        clock = clock + Time.deltaTime * 1;
+        clock = clock + Time.deltaTime;
         if (clock >= 10) {
             zero3++;
             clock = clock - 10;
